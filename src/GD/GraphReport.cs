@@ -244,8 +244,8 @@ namespace GD
 							average = XStart+XEnd+1;
 						else
 							average = XStart+XEnd;
-						DrawLine(MyGraphics,average/2+i,YStart,average/2+i,YEnd,Color.FromArgb(RGBColor.R-RGBColor.R*i/(Difference*2),RGBColor.G-RGBColor.G*i/(Difference*2),RGBColor.B-RGBColor.B*i/(Difference*2)),1,DashStyle.Solid);
-						DrawLine(MyGraphics,average/2-i,YStart,average/2-i,YEnd,Color.FromArgb(RGBColor.R-RGBColor.R*i/(Difference*2),RGBColor.G-RGBColor.G*i/(Difference*2),RGBColor.B-RGBColor.B*i/(Difference*2)),1,DashStyle.Solid);
+						DrawLine(MyGraphics,average/2+i,YStart,average/2+i,YEnd,Color.FromArgb(RGBColor.R-RGBColor.R*i/System.Math.Max(Difference*2,1),RGBColor.G-RGBColor.G*i/System.Math.Max(Difference*2,1),RGBColor.B-RGBColor.B*i/System.Math.Max(Difference*2,1)),1,DashStyle.Solid);
+						DrawLine(MyGraphics,average/2-i,YStart,average/2-i,YEnd,Color.FromArgb(RGBColor.R-RGBColor.R*i/System.Math.Max(Difference*2,1),RGBColor.G-RGBColor.G*i/System.Math.Max(Difference*2,1),RGBColor.B-RGBColor.B*i/System.Math.Max(Difference*2,1)),1,DashStyle.Solid);
 					}
 				}
 			}

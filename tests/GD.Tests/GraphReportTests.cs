@@ -123,6 +123,12 @@ namespace GD
 			Assert.Equal(Flat.GetPixel(73,120),Flat.GetPixel(67,120));
 			Bitmap Shaded=BarReport(1).BuildBar();
 			Assert.True(Brightness(Shaded.GetPixel(67,120))<Brightness(Shaded.GetPixel(73,120)));
+			//seven series leave each 3D bar three pixels wide: the last one spans x 77 to 80
+			GraphReport Crowded=BarReport(1);
+			Crowded.BarNum=7;
+			Crowded.BarData="1,1,1,1,1,1,1,1,1,1,1,1,1,1,1,1,1,1,1,1,1,1,1,1,10,10,10,10";
+			Crowded.BarDes="A,B,C,D,E,F,G";
+			Assert.False(IsWhite(Crowded.BuildBar().GetPixel(78,100)));
 		}
 
 		[Fact]
