@@ -238,14 +238,15 @@ namespace GD
 					MyGraphics.FillRectangle(new SolidBrush(RGBColor),new Rectangle((XStart+XEnd)/2,YStart,0,YEnd-YStart));
 				{
 					int average;
+					int ShadeSteps=System.Math.Max(Difference*2,1);
 					for(int i=0;i<=Difference;i++)
 					{
 						if((XStart+YEnd)%2==1)
 							average = XStart+XEnd+1;
 						else
 							average = XStart+XEnd;
-						DrawLine(MyGraphics,average/2+i,YStart,average/2+i,YEnd,Color.FromArgb(RGBColor.R-RGBColor.R*i/System.Math.Max(Difference*2,1),RGBColor.G-RGBColor.G*i/System.Math.Max(Difference*2,1),RGBColor.B-RGBColor.B*i/System.Math.Max(Difference*2,1)),1,DashStyle.Solid);
-						DrawLine(MyGraphics,average/2-i,YStart,average/2-i,YEnd,Color.FromArgb(RGBColor.R-RGBColor.R*i/System.Math.Max(Difference*2,1),RGBColor.G-RGBColor.G*i/System.Math.Max(Difference*2,1),RGBColor.B-RGBColor.B*i/System.Math.Max(Difference*2,1)),1,DashStyle.Solid);
+						DrawLine(MyGraphics,average/2+i,YStart,average/2+i,YEnd,Color.FromArgb(RGBColor.R-RGBColor.R*i/ShadeSteps,RGBColor.G-RGBColor.G*i/ShadeSteps,RGBColor.B-RGBColor.B*i/ShadeSteps),1,DashStyle.Solid);
+						DrawLine(MyGraphics,average/2-i,YStart,average/2-i,YEnd,Color.FromArgb(RGBColor.R-RGBColor.R*i/ShadeSteps,RGBColor.G-RGBColor.G*i/ShadeSteps,RGBColor.B-RGBColor.B*i/ShadeSteps),1,DashStyle.Solid);
 					}
 				}
 			}
