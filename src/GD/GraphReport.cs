@@ -592,7 +592,7 @@ namespace GD
 					PointStart.Y=(int)(Height-BUTTOM_SPACE-X_DES_SPACE-(PillarHeight-LineNum*LINE_WIDTH)*Convert.ToDouble(LineDevalue[i*WidthNum+j-1])/My_MaximumValue-(LineNum-i)*LINE_WIDTH);
 					
 					PointEnd.X=LEFT_SPACE+Y_DES_SPACE+LINE_WIDTH*LineNum+(BaseLength-LINE_WIDTH*LineNum)*(j+1)/WidthNum-i*LINE_WIDTH;
-					PointEnd.Y=(int)(Height-BUTTOM_SPACE-X_DES_SPACE-(PillarHeight-LineNum*10)*Convert.ToDouble(LineDevalue[i*WidthNum+j])/My_MaximumValue-(LineNum-i)*LINE_WIDTH);
+					PointEnd.Y=(int)(Height-BUTTOM_SPACE-X_DES_SPACE-(PillarHeight-LineNum*LINE_WIDTH)*Convert.ToDouble(LineDevalue[i*WidthNum+j])/My_MaximumValue-(LineNum-i)*LINE_WIDTH);
 				
 					
 					if(PointEnd.Y<PointStart.Y)
