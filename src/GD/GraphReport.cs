@@ -256,11 +256,11 @@ namespace GD
 		private void DrawPie(Graphics MyGraphics,int XStart,int YStart,int XEnd,int YEnd,float StartDegree,float EndDegree,Color RGBColor)
 		{
 			Pen myPen=new Pen(Color.FromArgb(128,128,128),1);
-			MyGraphics.DrawPie(myPen,(float)XStart,(float)YStart,(float)(XEnd-XStart),(float)(YEnd-YStart),StartDegree,(EndDegree-StartDegree));
+			MyGraphics.DrawPie(myPen,XStart,YStart,XEnd-XStart,YEnd-YStart,StartDegree,(EndDegree-StartDegree));
 
 			
 			SolidBrush myBrush=new SolidBrush(RGBColor);
-			MyGraphics.FillPie(myBrush,(float)XStart,(float)YStart,(float)(XEnd-XStart),(float)(YEnd-YStart),StartDegree,(EndDegree-StartDegree));
+			MyGraphics.FillPie(myBrush,XStart,YStart,XEnd-XStart,YEnd-YStart,StartDegree,(EndDegree-StartDegree));
 
 			myBrush.Dispose();
 			myPen.Dispose();
@@ -269,7 +269,7 @@ namespace GD
 		private void DrawArc(Graphics MyGraphics,int XStart,int YStart,int XEnd,int YEnd,float StartDegree,float EndDegree,Color RGBColor)
 		{
 			Pen myPen=new Pen(RGBColor,1);
-			MyGraphics.DrawArc(myPen,(float)XStart,(float)YStart,(float)(XEnd-XStart),(float)(YEnd-YStart),StartDegree,EndDegree);
+			MyGraphics.DrawArc(myPen,XStart,YStart,XEnd-XStart,YEnd-YStart,StartDegree,EndDegree);
 
 			myPen.Dispose();
 		}
@@ -910,9 +910,9 @@ namespace GD
 				DrawRect(MyGraphics,Width-RIGHT_SPACE-PIE_DES_SPACE+23,UP_SPACE*2+(Height-RIGHT_SPACE-UP_SPACE-BUTTOM_SPACE-X_DES_SPACE)*j/(PieItemNum+1),Width-RIGHT_SPACE-PIE_DES_SPACE+46,UP_SPACE*2+(Height-RIGHT_SPACE-UP_SPACE-BUTTOM_SPACE-X_DES_SPACE)*j/(PieItemNum+1)+8,PieItemColor[j],Is3D);
 				
 				if(My_PieItemDes[j].ToString().Length>8)
-					DrawText(MyGraphics,My_PieItemDes[j].Substring(0,8)+"...",Width-RIGHT_SPACE-PIE_DES_SPACE+14,UP_SPACE*2+(Height-RIGHT_SPACE-UP_SPACE-BUTTOM_SPACE-X_DES_SPACE)*j/(int)(PieItemNum+1)+10,PieItemColor[j],FontSize);
+					DrawText(MyGraphics,My_PieItemDes[j].Substring(0,8)+"...",Width-RIGHT_SPACE-PIE_DES_SPACE+14,UP_SPACE*2+(Height-RIGHT_SPACE-UP_SPACE-BUTTOM_SPACE-X_DES_SPACE)*j/(PieItemNum+1)+10,PieItemColor[j],FontSize);
 				else
-					DrawText(MyGraphics,My_PieItemDes[j].Substring(0,My_PieItemDes[j].ToString().Length),Width-RIGHT_SPACE-PIE_DES_SPACE+14,UP_SPACE*2+(Height-RIGHT_SPACE-UP_SPACE-BUTTOM_SPACE-X_DES_SPACE)*j/(int)(PieItemNum+1)+10,PieItemColor[j],FontSize);
+					DrawText(MyGraphics,My_PieItemDes[j].Substring(0,My_PieItemDes[j].ToString().Length),Width-RIGHT_SPACE-PIE_DES_SPACE+14,UP_SPACE*2+(Height-RIGHT_SPACE-UP_SPACE-BUTTOM_SPACE-X_DES_SPACE)*j/(PieItemNum+1)+10,PieItemColor[j],FontSize);
 			}
 			#endregion
 			#endregion
