@@ -276,13 +276,12 @@ namespace GD
 
 		private void DrawFullPie(Graphics MyGraphics,int CenterX,int CenterY,int Rx,int Ry,int PieItemNum,string Data,string DataColor)
 		{
-			string TempData=Data.ToString();
 			int StartY,StartX,EndY,EndX;
 			string[] DataArray;
 			double DataSum;
 			float StartDegree;
 			float EndDegree;
-			DataArray=TempData.Split(new char[]{','},PieItemNum+1);
+			DataArray=Data.Split(new char[]{','},PieItemNum+1);
 
 			DataSum=0;
 			for(int j=0;j<PieItemNum;j++)
@@ -291,9 +290,8 @@ namespace GD
 			
 			
 
-			string TempColor=DataColor.ToString();
 			string[] RGBColor;
-			RGBColor=TempColor.Split(new char[]{','},PieItemNum*3+1);
+			RGBColor=DataColor.Split(new char[]{','},PieItemNum*3+1);
 
 			
 			StartY=CenterY-Ry;
@@ -341,22 +339,18 @@ namespace GD
 
 			#region "Change Data to internal vars"
 			
-			string TempLineDevalue=LineData.ToString();
 			string[] LineDevalue;
-			LineDevalue=TempLineDevalue.Split(new char[]{','},LineNum*WidthNum+1);
+			LineDevalue=LineData.Split(new char[]{','},LineNum*WidthNum+1);
 
-			string TempWidthtxt=WidthTxt.ToString();
 			string[] My_Width;
-			My_Width=TempWidthtxt.Split(new char[]{','},WidthNum+1);
+			My_Width=WidthTxt.Split(new char[]{','},WidthNum+1);
 
 			
-			string TempHeighttxt=HeightTxt.ToString();
 			string[] My_Height;
-			My_Height=TempHeighttxt.Split(new char[]{','},HeightNum+1);
+			My_Height=HeightTxt.Split(new char[]{','},HeightNum+1);
 
-			string TempHinttxt=LineDes.ToString();
 			string[] HintTxt;
-			HintTxt=TempHinttxt.Split(new char[]{','},LineNum+1);
+			HintTxt=LineDes.Split(new char[]{','},LineNum+1);
 			
 			double My_MaximumValue=0;
 			for(int i=0;i<LineNum*WidthNum;i++)
@@ -435,16 +429,16 @@ namespace GD
 				for(int j=1;j<WidthNum;j++)
 				{
 					DrawLine(MyGraphics,LEFT_SPACE+Y_DES_SPACE+(Width-LEFT_SPACE-RIGHT_SPACE-DES_SPACE-Y_DES_SPACE)*j/WidthNum,(int)(Height-BUTTOM_SPACE-X_DES_SPACE-(Height-UP_SPACE-BUTTOM_SPACE-X_DES_SPACE-UP_SPACE)*Convert.ToDouble(LineDevalue[i*WidthNum+j-1])/My_MaximumValue),LEFT_SPACE+Y_DES_SPACE+(Width-LEFT_SPACE-RIGHT_SPACE-DES_SPACE-Y_DES_SPACE)*(j+1)/WidthNum,(int)(Height-BUTTOM_SPACE-X_DES_SPACE-(Height-UP_SPACE-BUTTOM_SPACE-X_DES_SPACE-UP_SPACE)*Convert.ToDouble(LineDevalue[i*WidthNum+j])/My_MaximumValue),MyLineColor[i],1,DashStyle.Solid);
-					DrawText(MyGraphics,LineDevalue[i*WidthNum+j-1].ToString(),LEFT_SPACE+Y_DES_SPACE+(Width-LEFT_SPACE-RIGHT_SPACE-DES_SPACE-Y_DES_SPACE)*j/WidthNum,(int)(Height-BUTTOM_SPACE-X_DES_SPACE-(Height-UP_SPACE-BUTTOM_SPACE-X_DES_SPACE-UP_SPACE)*Convert.ToDouble(LineDevalue[i*WidthNum+j-1])/My_MaximumValue),LineColor,7);
-					DrawText(MyGraphics,LineDevalue[i*WidthNum+j].ToString(),LEFT_SPACE+Y_DES_SPACE+(Width-LEFT_SPACE-RIGHT_SPACE-DES_SPACE-Y_DES_SPACE)*(j+1)/WidthNum,(int)(Height-BUTTOM_SPACE-X_DES_SPACE-(Height-UP_SPACE-BUTTOM_SPACE-X_DES_SPACE-UP_SPACE)*Convert.ToDouble(LineDevalue[i*WidthNum+j])/My_MaximumValue),LineColor,7);
+					DrawText(MyGraphics,LineDevalue[i*WidthNum+j-1],LEFT_SPACE+Y_DES_SPACE+(Width-LEFT_SPACE-RIGHT_SPACE-DES_SPACE-Y_DES_SPACE)*j/WidthNum,(int)(Height-BUTTOM_SPACE-X_DES_SPACE-(Height-UP_SPACE-BUTTOM_SPACE-X_DES_SPACE-UP_SPACE)*Convert.ToDouble(LineDevalue[i*WidthNum+j-1])/My_MaximumValue),LineColor,7);
+					DrawText(MyGraphics,LineDevalue[i*WidthNum+j],LEFT_SPACE+Y_DES_SPACE+(Width-LEFT_SPACE-RIGHT_SPACE-DES_SPACE-Y_DES_SPACE)*(j+1)/WidthNum,(int)(Height-BUTTOM_SPACE-X_DES_SPACE-(Height-UP_SPACE-BUTTOM_SPACE-X_DES_SPACE-UP_SPACE)*Convert.ToDouble(LineDevalue[i*WidthNum+j])/My_MaximumValue),LineColor,7);
 				}
 				#region "Title of the Line"
 				DrawRect(MyGraphics,Width-RIGHT_SPACE-DES_SPACE+23,UP_SPACE*2+(Height-RIGHT_SPACE-UP_SPACE-BUTTOM_SPACE-X_DES_SPACE)*i/(LineNum+1),Width-RIGHT_SPACE-DES_SPACE+92,UP_SPACE*2+(Height-RIGHT_SPACE-UP_SPACE-BUTTOM_SPACE-X_DES_SPACE)*i/(LineNum+1)+23,MyLineColor[i],0);
 				
-				if(HintTxt[i].ToString().Length>8)
+				if(HintTxt[i].Length>8)
 					DrawText(MyGraphics,HintTxt[i].Substring(0,8)+"...",Width-RIGHT_SPACE-DES_SPACE+14,UP_SPACE*2+(Height-RIGHT_SPACE-UP_SPACE-BUTTOM_SPACE-X_DES_SPACE)*i/(LineNum+1)+28,MyLineColor[i],FontSize);
 				else
-					DrawText(MyGraphics,HintTxt[i].Substring(0,HintTxt[i].ToString().Length),Width-RIGHT_SPACE-DES_SPACE+14,UP_SPACE*2+(Height-RIGHT_SPACE-UP_SPACE-BUTTOM_SPACE-X_DES_SPACE)*i/(LineNum+1)+28,MyLineColor[i],FontSize);
+					DrawText(MyGraphics,HintTxt[i],Width-RIGHT_SPACE-DES_SPACE+14,UP_SPACE*2+(Height-RIGHT_SPACE-UP_SPACE-BUTTOM_SPACE-X_DES_SPACE)*i/(LineNum+1)+28,MyLineColor[i],FontSize);
 				#endregion
 			}
 			DrawText(MyGraphics,"最大值",Width-RIGHT_SPACE-DES_SPACE+38,UP_SPACE*2+(Height-RIGHT_SPACE-UP_SPACE-BUTTOM_SPACE-X_DES_SPACE)*LineNum/(LineNum+1),LineColor,8);
@@ -473,22 +467,18 @@ namespace GD
 			
 			#region "Change Data to internal vars"
 			
-			string TempLineDevalue=LineData.ToString();
 			string[] LineDevalue;
-			LineDevalue=TempLineDevalue.Split(new char[]{','},LineNum*WidthNum+1);
+			LineDevalue=LineData.Split(new char[]{','},LineNum*WidthNum+1);
 
-			string TempWidthtxt=WidthTxt.ToString();
 			string[] My_Width;
-			My_Width=TempWidthtxt.Split(new char[]{','},WidthNum+1);
+			My_Width=WidthTxt.Split(new char[]{','},WidthNum+1);
 
 			
-			string TempHeighttxt=HeightTxt.ToString();
 			string[] My_Height;
-			My_Height=TempHeighttxt.Split(new char[]{','},HeightNum+1);
+			My_Height=HeightTxt.Split(new char[]{','},HeightNum+1);
 
-			string TempHinttxt=LineDes.ToString();
 			string[] HintTxt;
-			HintTxt=TempHinttxt.Split(new char[]{','},LineNum+1);
+			HintTxt=LineDes.Split(new char[]{','},LineNum+1);
 			
 			double My_MaximumValue=0;
 			for(int i=0;i<LineNum*WidthNum;i++)
@@ -600,16 +590,16 @@ namespace GD
 					else					
 						DrawRgn(MyGraphics,PointStart,PointEnd,MyLineColor[i]);
 					
-					DrawText(MyGraphics,LineDevalue[i*WidthNum+j-1].ToString(),LEFT_SPACE+Y_DES_SPACE+(Width-LEFT_SPACE-RIGHT_SPACE-DES_SPACE-Y_DES_SPACE)*j/WidthNum,(int)(Height-BUTTOM_SPACE-X_DES_SPACE-(Height-UP_SPACE-BUTTOM_SPACE-X_DES_SPACE-UP_SPACE)*Convert.ToDouble(LineDevalue[i*WidthNum+j-1])/My_MaximumValue),LineColor,7);
-					DrawText(MyGraphics,LineDevalue[i*WidthNum+j].ToString(),LEFT_SPACE+Y_DES_SPACE+(Width-LEFT_SPACE-RIGHT_SPACE-DES_SPACE-Y_DES_SPACE)*(j+1)/WidthNum,(int)(Height-BUTTOM_SPACE-X_DES_SPACE-(Height-UP_SPACE-BUTTOM_SPACE-X_DES_SPACE-UP_SPACE)*Convert.ToDouble(LineDevalue[i*WidthNum+j])/My_MaximumValue),LineColor,7);
+					DrawText(MyGraphics,LineDevalue[i*WidthNum+j-1],LEFT_SPACE+Y_DES_SPACE+(Width-LEFT_SPACE-RIGHT_SPACE-DES_SPACE-Y_DES_SPACE)*j/WidthNum,(int)(Height-BUTTOM_SPACE-X_DES_SPACE-(Height-UP_SPACE-BUTTOM_SPACE-X_DES_SPACE-UP_SPACE)*Convert.ToDouble(LineDevalue[i*WidthNum+j-1])/My_MaximumValue),LineColor,7);
+					DrawText(MyGraphics,LineDevalue[i*WidthNum+j],LEFT_SPACE+Y_DES_SPACE+(Width-LEFT_SPACE-RIGHT_SPACE-DES_SPACE-Y_DES_SPACE)*(j+1)/WidthNum,(int)(Height-BUTTOM_SPACE-X_DES_SPACE-(Height-UP_SPACE-BUTTOM_SPACE-X_DES_SPACE-UP_SPACE)*Convert.ToDouble(LineDevalue[i*WidthNum+j])/My_MaximumValue),LineColor,7);
 				}
 				#region "Title of the Line"
 				DrawRect(MyGraphics,Width-RIGHT_SPACE-DES_SPACE+23,UP_SPACE*2+(Height-RIGHT_SPACE-UP_SPACE-BUTTOM_SPACE-X_DES_SPACE)*i/(LineNum+1),Width-RIGHT_SPACE-DES_SPACE+92,UP_SPACE*2+(Height-RIGHT_SPACE-UP_SPACE-BUTTOM_SPACE-X_DES_SPACE)*i/(LineNum+1)+23,MyLineColor[i],0);
 				
-				if(HintTxt[i].ToString().Length>8)
+				if(HintTxt[i].Length>8)
 					DrawText(MyGraphics,HintTxt[i].Substring(0,8)+"...",Width-RIGHT_SPACE-DES_SPACE+14,UP_SPACE*2+(Height-RIGHT_SPACE-UP_SPACE-BUTTOM_SPACE-X_DES_SPACE)*i/(LineNum+1)+28,MyLineColor[i],FontSize);
 				else
-					DrawText(MyGraphics,HintTxt[i].Substring(0,HintTxt[i].ToString().Length),Width-RIGHT_SPACE-DES_SPACE+14,UP_SPACE*2+(Height-RIGHT_SPACE-UP_SPACE-BUTTOM_SPACE-X_DES_SPACE)*i/(LineNum+1)+28,MyLineColor[i],FontSize);
+					DrawText(MyGraphics,HintTxt[i],Width-RIGHT_SPACE-DES_SPACE+14,UP_SPACE*2+(Height-RIGHT_SPACE-UP_SPACE-BUTTOM_SPACE-X_DES_SPACE)*i/(LineNum+1)+28,MyLineColor[i],FontSize);
 				#endregion
 			}
 			
@@ -637,22 +627,18 @@ namespace GD
 
 			#region "Change Data to internal vars"
 			
-			string TempBarDevalue=BarData.ToString();
 			string[] BarDevalue;
-			BarDevalue=TempBarDevalue.Split(new char[]{','},BarNum*WidthNum+1);
+			BarDevalue=BarData.Split(new char[]{','},BarNum*WidthNum+1);
 
-			string TempWidthtxt=WidthTxt.ToString();
 			string[] My_Width;
-			My_Width=TempWidthtxt.Split(new char[]{','},WidthNum+1);
+			My_Width=WidthTxt.Split(new char[]{','},WidthNum+1);
 
 			
-			string TempHeighttxt=HeightTxt.ToString();
 			string[] My_Height;
-			My_Height=TempHeighttxt.Split(new char[]{','},HeightNum+1);
+			My_Height=HeightTxt.Split(new char[]{','},HeightNum+1);
 
-			string TempHinttxt=BarDes.ToString();
 			string[] HintTxt;
-			HintTxt=TempHinttxt.Split(new char[]{','},BarNum+1);
+			HintTxt=BarDes.Split(new char[]{','},BarNum+1);
 			
 			double My_MaximumValue=0;
 			for(int i=0;i<BarNum*WidthNum;i++)
@@ -768,10 +754,10 @@ namespace GD
 				#region "Title of the Column"
 				DrawRect(MyGraphics,Width-RIGHT_SPACE-DES_SPACE+23,UP_SPACE*2+(Height-RIGHT_SPACE-UP_SPACE-BUTTOM_SPACE-X_DES_SPACE)*i/(BarNum+1),Width-RIGHT_SPACE-DES_SPACE+92,UP_SPACE*2+(Height-RIGHT_SPACE-UP_SPACE-BUTTOM_SPACE-X_DES_SPACE)*i/(BarNum+1)+23,BarColor[i],Is3D);
 				
-				if(HintTxt[i].ToString().Length>8)
+				if(HintTxt[i].Length>8)
 					DrawText(MyGraphics,HintTxt[i].Substring(0,8)+"...",Width-RIGHT_SPACE-DES_SPACE+14,UP_SPACE*2+(Height-RIGHT_SPACE-UP_SPACE-BUTTOM_SPACE-X_DES_SPACE)*i/(BarNum+1)+28,BarColor[i],FontSize);
 				else
-					DrawText(MyGraphics,HintTxt[i].Substring(0,HintTxt[i].ToString().Length),Width-RIGHT_SPACE-DES_SPACE+14,UP_SPACE*2+(Height-RIGHT_SPACE-UP_SPACE-BUTTOM_SPACE-X_DES_SPACE)*i/(BarNum+1)+28,BarColor[i],FontSize);
+					DrawText(MyGraphics,HintTxt[i],Width-RIGHT_SPACE-DES_SPACE+14,UP_SPACE*2+(Height-RIGHT_SPACE-UP_SPACE-BUTTOM_SPACE-X_DES_SPACE)*i/(BarNum+1)+28,BarColor[i],FontSize);
 				#endregion
 			}
 			
@@ -807,21 +793,18 @@ namespace GD
 			#region "Change data to inner variable"
 			
 			#region "Pie Data"
-			string TempPieDevalue=PieData.ToString();
 			string[] PieDevalue;
-			PieDevalue=TempPieDevalue.Split(new char[]{','},PieNum*PieItemNum+1);
+			PieDevalue=PieData.Split(new char[]{','},PieNum*PieItemNum+1);
 			#endregion
 
 			#region "Hint Text Title"
-			string TempPieDestxt=PieDes.ToString();
 			string[] My_PieItemDes;
-			My_PieItemDes=TempPieDestxt.Split(new char[]{','},PieItemNum+1);
+			My_PieItemDes=PieDes.Split(new char[]{','},PieItemNum+1);
 			#endregion
 
 			#region "Pie Title"
-			string TempPiestxt=PicDes.ToString();
 			string[] My_PieDes;
-			My_PieDes=TempPiestxt.Split(new char[]{','},PieNum+1);
+			My_PieDes=PicDes.Split(new char[]{','},PieNum+1);
 			#endregion			
 			#endregion
 
@@ -898,7 +881,7 @@ namespace GD
 				MyString="";
 				for(int k=0;k<PieItemNum;k++)
 
-					MyString=MyString+PieDevalue[j*PieItemNum+k].ToString()+",";
+					MyString=MyString+PieDevalue[j*PieItemNum+k]+",";
 
 				DrawFullPie(MyGraphics,PieCenterX[j]+PieGAP,PieCenterY,PieRadius,PieRY,PieItemNum,MyString,ColorString);
 				DrawText(MyGraphics,My_PieDes[j],PieCenterX[j]+PieGAP-My_PieDes[j].Length,Height-UP_SPACE*2,LineColor,FontSize);
@@ -909,10 +892,10 @@ namespace GD
 			{
 				DrawRect(MyGraphics,Width-RIGHT_SPACE-PIE_DES_SPACE+23,UP_SPACE*2+(Height-RIGHT_SPACE-UP_SPACE-BUTTOM_SPACE-X_DES_SPACE)*j/(PieItemNum+1),Width-RIGHT_SPACE-PIE_DES_SPACE+46,UP_SPACE*2+(Height-RIGHT_SPACE-UP_SPACE-BUTTOM_SPACE-X_DES_SPACE)*j/(PieItemNum+1)+8,PieItemColor[j],Is3D);
 				
-				if(My_PieItemDes[j].ToString().Length>8)
+				if(My_PieItemDes[j].Length>8)
 					DrawText(MyGraphics,My_PieItemDes[j].Substring(0,8)+"...",Width-RIGHT_SPACE-PIE_DES_SPACE+14,UP_SPACE*2+(Height-RIGHT_SPACE-UP_SPACE-BUTTOM_SPACE-X_DES_SPACE)*j/(PieItemNum+1)+10,PieItemColor[j],FontSize);
 				else
-					DrawText(MyGraphics,My_PieItemDes[j].Substring(0,My_PieItemDes[j].ToString().Length),Width-RIGHT_SPACE-PIE_DES_SPACE+14,UP_SPACE*2+(Height-RIGHT_SPACE-UP_SPACE-BUTTOM_SPACE-X_DES_SPACE)*j/(PieItemNum+1)+10,PieItemColor[j],FontSize);
+					DrawText(MyGraphics,My_PieItemDes[j],Width-RIGHT_SPACE-PIE_DES_SPACE+14,UP_SPACE*2+(Height-RIGHT_SPACE-UP_SPACE-BUTTOM_SPACE-X_DES_SPACE)*j/(PieItemNum+1)+10,PieItemColor[j],FontSize);
 			}
 			#endregion
 			#endregion
