@@ -339,8 +339,8 @@ namespace GD
 
 			#region "Change Data to internal vars"
 			
-			string[] LineDevalue;
-			LineDevalue=LineData.Split(new char[]{','},LineNum*WidthNum+1);
+			string[] LineValue;
+			LineValue=LineData.Split(new char[]{','},LineNum*WidthNum+1);
 
 			string[] My_Width;
 			My_Width=WidthTxt.Split(new char[]{','},WidthNum+1);
@@ -355,8 +355,8 @@ namespace GD
 			double My_MaximumValue=0;
 			for(int i=0;i<LineNum*WidthNum;i++)
 			{
-				if(My_MaximumValue<System.Convert.ToDouble(LineDevalue[i]))
-					My_MaximumValue=System.Convert.ToDouble(LineDevalue[i]);
+				if(My_MaximumValue<System.Convert.ToDouble(LineValue[i]))
+					My_MaximumValue=System.Convert.ToDouble(LineValue[i]);
 			}
 			
 			#endregion
@@ -428,9 +428,9 @@ namespace GD
 			{
 				for(int j=1;j<WidthNum;j++)
 				{
-					DrawLine(MyGraphics,LEFT_SPACE+Y_DES_SPACE+(Width-LEFT_SPACE-RIGHT_SPACE-DES_SPACE-Y_DES_SPACE)*j/WidthNum,(int)(Height-BUTTOM_SPACE-X_DES_SPACE-(Height-UP_SPACE-BUTTOM_SPACE-X_DES_SPACE-UP_SPACE)*Convert.ToDouble(LineDevalue[i*WidthNum+j-1])/My_MaximumValue),LEFT_SPACE+Y_DES_SPACE+(Width-LEFT_SPACE-RIGHT_SPACE-DES_SPACE-Y_DES_SPACE)*(j+1)/WidthNum,(int)(Height-BUTTOM_SPACE-X_DES_SPACE-(Height-UP_SPACE-BUTTOM_SPACE-X_DES_SPACE-UP_SPACE)*Convert.ToDouble(LineDevalue[i*WidthNum+j])/My_MaximumValue),MyLineColor[i],1,DashStyle.Solid);
-					DrawText(MyGraphics,LineDevalue[i*WidthNum+j-1],LEFT_SPACE+Y_DES_SPACE+(Width-LEFT_SPACE-RIGHT_SPACE-DES_SPACE-Y_DES_SPACE)*j/WidthNum,(int)(Height-BUTTOM_SPACE-X_DES_SPACE-(Height-UP_SPACE-BUTTOM_SPACE-X_DES_SPACE-UP_SPACE)*Convert.ToDouble(LineDevalue[i*WidthNum+j-1])/My_MaximumValue),LineColor,7);
-					DrawText(MyGraphics,LineDevalue[i*WidthNum+j],LEFT_SPACE+Y_DES_SPACE+(Width-LEFT_SPACE-RIGHT_SPACE-DES_SPACE-Y_DES_SPACE)*(j+1)/WidthNum,(int)(Height-BUTTOM_SPACE-X_DES_SPACE-(Height-UP_SPACE-BUTTOM_SPACE-X_DES_SPACE-UP_SPACE)*Convert.ToDouble(LineDevalue[i*WidthNum+j])/My_MaximumValue),LineColor,7);
+					DrawLine(MyGraphics,LEFT_SPACE+Y_DES_SPACE+(Width-LEFT_SPACE-RIGHT_SPACE-DES_SPACE-Y_DES_SPACE)*j/WidthNum,(int)(Height-BUTTOM_SPACE-X_DES_SPACE-(Height-UP_SPACE-BUTTOM_SPACE-X_DES_SPACE-UP_SPACE)*Convert.ToDouble(LineValue[i*WidthNum+j-1])/My_MaximumValue),LEFT_SPACE+Y_DES_SPACE+(Width-LEFT_SPACE-RIGHT_SPACE-DES_SPACE-Y_DES_SPACE)*(j+1)/WidthNum,(int)(Height-BUTTOM_SPACE-X_DES_SPACE-(Height-UP_SPACE-BUTTOM_SPACE-X_DES_SPACE-UP_SPACE)*Convert.ToDouble(LineValue[i*WidthNum+j])/My_MaximumValue),MyLineColor[i],1,DashStyle.Solid);
+					DrawText(MyGraphics,LineValue[i*WidthNum+j-1],LEFT_SPACE+Y_DES_SPACE+(Width-LEFT_SPACE-RIGHT_SPACE-DES_SPACE-Y_DES_SPACE)*j/WidthNum,(int)(Height-BUTTOM_SPACE-X_DES_SPACE-(Height-UP_SPACE-BUTTOM_SPACE-X_DES_SPACE-UP_SPACE)*Convert.ToDouble(LineValue[i*WidthNum+j-1])/My_MaximumValue),LineColor,7);
+					DrawText(MyGraphics,LineValue[i*WidthNum+j],LEFT_SPACE+Y_DES_SPACE+(Width-LEFT_SPACE-RIGHT_SPACE-DES_SPACE-Y_DES_SPACE)*(j+1)/WidthNum,(int)(Height-BUTTOM_SPACE-X_DES_SPACE-(Height-UP_SPACE-BUTTOM_SPACE-X_DES_SPACE-UP_SPACE)*Convert.ToDouble(LineValue[i*WidthNum+j])/My_MaximumValue),LineColor,7);
 				}
 				#region "Title of the Line"
 				DrawRect(MyGraphics,Width-RIGHT_SPACE-DES_SPACE+23,UP_SPACE*2+(Height-RIGHT_SPACE-UP_SPACE-BUTTOM_SPACE-X_DES_SPACE)*i/(LineNum+1),Width-RIGHT_SPACE-DES_SPACE+92,UP_SPACE*2+(Height-RIGHT_SPACE-UP_SPACE-BUTTOM_SPACE-X_DES_SPACE)*i/(LineNum+1)+23,MyLineColor[i],0);
@@ -467,8 +467,8 @@ namespace GD
 			
 			#region "Change Data to internal vars"
 			
-			string[] LineDevalue;
-			LineDevalue=LineData.Split(new char[]{','},LineNum*WidthNum+1);
+			string[] LineValue;
+			LineValue=LineData.Split(new char[]{','},LineNum*WidthNum+1);
 
 			string[] My_Width;
 			My_Width=WidthTxt.Split(new char[]{','},WidthNum+1);
@@ -483,8 +483,8 @@ namespace GD
 			double My_MaximumValue=0;
 			for(int i=0;i<LineNum*WidthNum;i++)
 			{
-				if(My_MaximumValue<System.Convert.ToDouble(LineDevalue[i]))
-					My_MaximumValue=System.Convert.ToDouble(LineDevalue[i]);
+				if(My_MaximumValue<System.Convert.ToDouble(LineValue[i]))
+					My_MaximumValue=System.Convert.ToDouble(LineValue[i]);
 			}
 			
 			#endregion
@@ -579,10 +579,10 @@ namespace GD
 				for(int j=1;j<WidthNum;j++)
 				{
 					PointStart.X=LEFT_SPACE+Y_DES_SPACE+LINE_WIDTH*LineNum+(BaseLength-LINE_WIDTH*LineNum)*j/WidthNum-i*LINE_WIDTH;
-					PointStart.Y=(int)(Height-BUTTOM_SPACE-X_DES_SPACE-(PillarHeight-LineNum*LINE_WIDTH)*Convert.ToDouble(LineDevalue[i*WidthNum+j-1])/My_MaximumValue-(LineNum-i)*LINE_WIDTH);
+					PointStart.Y=(int)(Height-BUTTOM_SPACE-X_DES_SPACE-(PillarHeight-LineNum*LINE_WIDTH)*Convert.ToDouble(LineValue[i*WidthNum+j-1])/My_MaximumValue-(LineNum-i)*LINE_WIDTH);
 					
 					PointEnd.X=LEFT_SPACE+Y_DES_SPACE+LINE_WIDTH*LineNum+(BaseLength-LINE_WIDTH*LineNum)*(j+1)/WidthNum-i*LINE_WIDTH;
-					PointEnd.Y=(int)(Height-BUTTOM_SPACE-X_DES_SPACE-(PillarHeight-LineNum*LINE_WIDTH)*Convert.ToDouble(LineDevalue[i*WidthNum+j])/My_MaximumValue-(LineNum-i)*LINE_WIDTH);
+					PointEnd.Y=(int)(Height-BUTTOM_SPACE-X_DES_SPACE-(PillarHeight-LineNum*LINE_WIDTH)*Convert.ToDouble(LineValue[i*WidthNum+j])/My_MaximumValue-(LineNum-i)*LINE_WIDTH);
 				
 					
 					if(PointEnd.Y<PointStart.Y)
@@ -590,8 +590,8 @@ namespace GD
 					else					
 						DrawRgn(MyGraphics,PointStart,PointEnd,MyLineColor[i]);
 					
-					DrawText(MyGraphics,LineDevalue[i*WidthNum+j-1],LEFT_SPACE+Y_DES_SPACE+(Width-LEFT_SPACE-RIGHT_SPACE-DES_SPACE-Y_DES_SPACE)*j/WidthNum,(int)(Height-BUTTOM_SPACE-X_DES_SPACE-(Height-UP_SPACE-BUTTOM_SPACE-X_DES_SPACE-UP_SPACE)*Convert.ToDouble(LineDevalue[i*WidthNum+j-1])/My_MaximumValue),LineColor,7);
-					DrawText(MyGraphics,LineDevalue[i*WidthNum+j],LEFT_SPACE+Y_DES_SPACE+(Width-LEFT_SPACE-RIGHT_SPACE-DES_SPACE-Y_DES_SPACE)*(j+1)/WidthNum,(int)(Height-BUTTOM_SPACE-X_DES_SPACE-(Height-UP_SPACE-BUTTOM_SPACE-X_DES_SPACE-UP_SPACE)*Convert.ToDouble(LineDevalue[i*WidthNum+j])/My_MaximumValue),LineColor,7);
+					DrawText(MyGraphics,LineValue[i*WidthNum+j-1],LEFT_SPACE+Y_DES_SPACE+(Width-LEFT_SPACE-RIGHT_SPACE-DES_SPACE-Y_DES_SPACE)*j/WidthNum,(int)(Height-BUTTOM_SPACE-X_DES_SPACE-(Height-UP_SPACE-BUTTOM_SPACE-X_DES_SPACE-UP_SPACE)*Convert.ToDouble(LineValue[i*WidthNum+j-1])/My_MaximumValue),LineColor,7);
+					DrawText(MyGraphics,LineValue[i*WidthNum+j],LEFT_SPACE+Y_DES_SPACE+(Width-LEFT_SPACE-RIGHT_SPACE-DES_SPACE-Y_DES_SPACE)*(j+1)/WidthNum,(int)(Height-BUTTOM_SPACE-X_DES_SPACE-(Height-UP_SPACE-BUTTOM_SPACE-X_DES_SPACE-UP_SPACE)*Convert.ToDouble(LineValue[i*WidthNum+j])/My_MaximumValue),LineColor,7);
 				}
 				#region "Title of the Line"
 				DrawRect(MyGraphics,Width-RIGHT_SPACE-DES_SPACE+23,UP_SPACE*2+(Height-RIGHT_SPACE-UP_SPACE-BUTTOM_SPACE-X_DES_SPACE)*i/(LineNum+1),Width-RIGHT_SPACE-DES_SPACE+92,UP_SPACE*2+(Height-RIGHT_SPACE-UP_SPACE-BUTTOM_SPACE-X_DES_SPACE)*i/(LineNum+1)+23,MyLineColor[i],0);
@@ -627,8 +627,8 @@ namespace GD
 
 			#region "Change Data to internal vars"
 			
-			string[] BarDevalue;
-			BarDevalue=BarData.Split(new char[]{','},BarNum*WidthNum+1);
+			string[] BarValue;
+			BarValue=BarData.Split(new char[]{','},BarNum*WidthNum+1);
 
 			string[] My_Width;
 			My_Width=WidthTxt.Split(new char[]{','},WidthNum+1);
@@ -643,8 +643,8 @@ namespace GD
 			double My_MaximumValue=0;
 			for(int i=0;i<BarNum*WidthNum;i++)
 			{
-				if(My_MaximumValue<System.Convert.ToDouble(BarDevalue[i]))
-					My_MaximumValue=System.Convert.ToDouble(BarDevalue[i]);
+				if(My_MaximumValue<System.Convert.ToDouble(BarValue[i]))
+					My_MaximumValue=System.Convert.ToDouble(BarValue[i]);
 			}
 			
 			#endregion
@@ -748,8 +748,8 @@ namespace GD
 			{
 				for(int j=1;j<WidthNum+1;j++)
 					{
-						DrawRect(MyGraphics,LEFT_SPACE+Y_DES_SPACE+j*BaseLength/WidthNum-((BarNum-i))*SectionLength,(int)(Height-BUTTOM_SPACE-X_DES_SPACE-(Height-UP_SPACE-BUTTOM_SPACE-X_DES_SPACE-UP_SPACE)*Convert.ToDouble(BarDevalue[WidthNum*i+j-1])/My_MaximumValue),LEFT_SPACE+Y_DES_SPACE+j*BaseLength/WidthNum-((BarNum-i-1))*SectionLength,Height-BUTTOM_SPACE-X_DES_SPACE,BarColor[i],Is3D);
-						DrawText(MyGraphics,BarDevalue[WidthNum*i+j-1],LEFT_SPACE+Y_DES_SPACE+j*BaseLength/WidthNum-((BarNum-i-1))*SectionLength-15,(int)(Height-BUTTOM_SPACE-X_DES_SPACE-(Height-UP_SPACE-BUTTOM_SPACE-X_DES_SPACE-UP_SPACE)*Convert.ToDouble(BarDevalue[WidthNum*i+j-1])/My_MaximumValue)-12,Color.FromArgb(0,0,0),7);
+						DrawRect(MyGraphics,LEFT_SPACE+Y_DES_SPACE+j*BaseLength/WidthNum-((BarNum-i))*SectionLength,(int)(Height-BUTTOM_SPACE-X_DES_SPACE-(Height-UP_SPACE-BUTTOM_SPACE-X_DES_SPACE-UP_SPACE)*Convert.ToDouble(BarValue[WidthNum*i+j-1])/My_MaximumValue),LEFT_SPACE+Y_DES_SPACE+j*BaseLength/WidthNum-((BarNum-i-1))*SectionLength,Height-BUTTOM_SPACE-X_DES_SPACE,BarColor[i],Is3D);
+						DrawText(MyGraphics,BarValue[WidthNum*i+j-1],LEFT_SPACE+Y_DES_SPACE+j*BaseLength/WidthNum-((BarNum-i-1))*SectionLength-15,(int)(Height-BUTTOM_SPACE-X_DES_SPACE-(Height-UP_SPACE-BUTTOM_SPACE-X_DES_SPACE-UP_SPACE)*Convert.ToDouble(BarValue[WidthNum*i+j-1])/My_MaximumValue)-12,Color.FromArgb(0,0,0),7);
 					}
 				#region "Title of the Column"
 				DrawRect(MyGraphics,Width-RIGHT_SPACE-DES_SPACE+23,UP_SPACE*2+(Height-RIGHT_SPACE-UP_SPACE-BUTTOM_SPACE-X_DES_SPACE)*i/(BarNum+1),Width-RIGHT_SPACE-DES_SPACE+92,UP_SPACE*2+(Height-RIGHT_SPACE-UP_SPACE-BUTTOM_SPACE-X_DES_SPACE)*i/(BarNum+1)+23,BarColor[i],Is3D);
@@ -793,8 +793,8 @@ namespace GD
 			#region "Change data to inner variable"
 			
 			#region "Pie Data"
-			string[] PieDevalue;
-			PieDevalue=PieData.Split(new char[]{','},PieNum*PieItemNum+1);
+			string[] PieValue;
+			PieValue=PieData.Split(new char[]{','},PieNum*PieItemNum+1);
 			#endregion
 
 			#region "Hint Text Title"
@@ -881,7 +881,7 @@ namespace GD
 				MyString="";
 				for(int k=0;k<PieItemNum;k++)
 
-					MyString=MyString+PieDevalue[j*PieItemNum+k]+",";
+					MyString=MyString+PieValue[j*PieItemNum+k]+",";
 
 				DrawFullPie(MyGraphics,PieCenterX[j]+PieGAP,PieCenterY,PieRadius,PieRY,PieItemNum,MyString,ColorString);
 				DrawText(MyGraphics,My_PieDes[j],PieCenterX[j]+PieGAP-My_PieDes[j].Length,Height-UP_SPACE*2,LineColor,FontSize);
